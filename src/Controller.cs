@@ -29,6 +29,7 @@ public class Controller : MonoBehaviour
 
     void Start()
     {
+        StartCoroutine(RobotModelOn(true));
     }
 
     /// <summary>

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class HeroCtrl : MonoBehaviour
+{
+    public bool isstart;
+    public int count;
+}
